@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class Script_Button_Leaderboard : MonoBehaviour {
+	
+	GameObject LEADERBOARD;
+	GameObject LIBRARY;
+
+	void Start () {
+		LEADERBOARD = GameObject.Find ("SCRIPT_LEADERBOARD");
+		LIBRARY = GameObject.Find ("SCRIPT_LIBRARY");
+	}
+
+	/// <summary>
+	/// The LEADERBOARD lookup goes unused, and only the click sound plays.
+	/// </summary>
+	public void OPEN_GAME_CENTER(){
+		LIBRARY.GetComponent<Script_AUDIO> ().PLAY_UI_CLICK ();
+	}
+}
