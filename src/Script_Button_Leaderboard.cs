@@ -10,10 +10,8 @@ public class Script_Button_Leaderboard : MonoBehaviour {
 		LIBRARY = GameObject.Find ("SCRIPT_LIBRARY");
 	}
 
-	/// <summary>
-	/// The LEADERBOARD lookup goes unused, and only the click sound plays.
-	/// </summary>
 	public void OPEN_GAME_CENTER(){
 		LIBRARY.GetComponent<Script_AUDIO> ().PLAY_UI_CLICK ();
+		LEADERBOARD.GetComponent<Script_Leaderboard_IOS> ().SHOW_LEADERBOARD ();
 	}
 }

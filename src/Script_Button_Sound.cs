@@ -8,12 +8,14 @@ public class Script_Button_Sound : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		LIBRARY = GameObject.Find ("SCRIPT_LIBRARY");
-		// Sets the icon alpha from the saved option but does not set AudioListener.volume.
+		// Sets the icon alpha and AudioListener.volume from the saved option.
 		if (LIBRARY.GetComponent<Script_Options> ().AUDIO == false) {
+			AudioListener.volume = 0;
 			transform.GetChild(0).GetComponent<Image>().color = new Color32(255,255,255,60);
 			LIBRARY.GetComponent<Script_Options> ().AUDIO = false;
 
 		} else {
+			AudioListener.volume = 1;
 			transform.GetChild(0).GetComponent<Image>().color = new Color32(255,255,255,255);
 			LIBRARY.GetComponent<Script_Options> ().AUDIO = true;
 		}
@@ -25,8 +27,7 @@ public class Script_Button_Sound : MonoBehaviour {
 	}
 
 	public void TURN_SOUND(){
-		// The toggle reads the live volume, not the saved AUDIO flag, so the two can differ after
-		// a fresh start.
+		// The toggle reads the live volume, which Start set from the saved AUDIO flag.
 		if (AudioListener.volume == 0) {
 			AudioListener.volume = 1;
 			transform.GetChild(0).GetComponent<Image>().color = new Color32(255,255,255,255);

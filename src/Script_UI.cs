@@ -197,6 +197,7 @@ public class Script_UI : MonoBehaviour
 
         // MONEY ===========================
         MONEY   = GameObject.Find ("SCRIPT_MONEY"); 
+        MONEY.GetComponent<Script_Money>().UPDATE_VALUE();
 
         //TUTO
         TUTO.gameObject.SetActive(true);
@@ -252,6 +253,7 @@ public class Script_UI : MonoBehaviour
 
     public void SHOW_RATE()
     {
+        LANGUAGE = GameObject.Find ("SCRIPT_LANGUAGE");
         RATE.gameObject.SetActive(true);
         RATE.transform.GetChild(1).GetChild(0).GetComponent<Text>().text          = "" + LANGUAGE.GetComponent<Script_Languages>().RATE[LANGUAGE.GetComponent<Script_Languages>().LANGUE];
         LIBRARY.GetComponent<Script_Options>().CLICK_ON = false;
