@@ -31,6 +31,8 @@ public static class Host
         string[] w = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
         if (w.Length == 0 || w[0].StartsWith("#")) return;
         Console.WriteLine("> " + line.Trim());
+        int paths = new[] { "enter", "exit", "hit" }.Contains(w[0]) ? 2 : new[] { "show", "tap", "click", "send" }.Contains(w[0]) ? 1 : 0;
+        if (w.Skip(1).Take(paths).Any(p => Path(p) == null)) return;
         switch (w[0])
         {
             case "wait":

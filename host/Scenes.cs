@@ -235,7 +235,7 @@ public static class Scenes
         Child("MODEL", diamond).AddComponent<Animator>();
         GameObject item = new GameObject("GRP_ITEM");
         item.AddComponent<Animator>();
-        Child("ITEM", item).AddComponent<Script_Item_Plus>();
+        for (int i = 0; i < 6; i++) Child("ITEM", item).AddComponent<Script_Item_Plus>();
         new GameObject("AREA_END").AddComponent<Script_Destroy_Generator>();
 
         Script_Invincible invincible = new GameObject("INVINCIBLE").AddComponent<Script_Invincible>();
@@ -279,7 +279,7 @@ public static class Scenes
             random.NUMBER_OF_BALL = balls;
             random.MAX_ANIM = 3;
             set.AddComponent<Script_tools>();
-            set.AddComponent<Animator>().clips["EXIT"] = new[] { (1f, "UPDATE_LEVEL"), (1f, "NEW_JAR"), (1f, "SHOW_BUTTON_DISCOVERING"), (1f, "DestroyGameObject") };
+            set.AddComponent<Animator>().clips["EXIT"] = new[] { (0f, "CLICK_OFF"), (1f, "UPDATE_LEVEL"), (1f, "NEW_JAR"), (1f, "SHOW_BUTTON_DISCOVERING"), (1f, "DestroyGameObject") };
             GameObject container = Child("JARS", set);
             container.AddComponent<Script_tools>();
             Animator shuffle = container.AddComponent<Animator>();

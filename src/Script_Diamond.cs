@@ -33,6 +33,7 @@ public class Script_Diamond : MonoBehaviour
         {
             MONEY = GameObject.Find("SCRIPT_MONEY");
             MONEY.GetComponent<Script_Money>().MONEY_POINTS++;
+            MONEY.GetComponent<Script_Money>().UPDATE_VALUE();
 
             GameObject CANVAS_POINTS = Instantiate(LIBRARY.GetComponent<Script_Library_Instances>().CanvasPoints[1], other.transform.position, Quaternion.identity);
             CANVAS_POINTS.transform.position = new Vector3(other.transform.position.x, other.transform.position.y, other.transform.position.z);

@@ -55,6 +55,9 @@ public class Script_Item_Plus : MonoBehaviour
             //UPDATING SCORE - TOTAL LEVEL - COINS and LIVES
             SCORE.GetComponent<Script_Points>().UPDATE_LEVEL_GAME();
 
+            //INVINCIBLE METER
+            GameObject.Find("INVINCIBLE").GetComponent<Script_Invincible>().AddAmount = true;
+
             //CANVAS POINTS
             GameObject CANVAS_POINTS = Instantiate(LIBRARY.GetComponent<Script_Library_Instances>().CanvasPoints[0], CHARACTER.transform.position, Quaternion.identity);
             CANVAS_POINTS.transform.position = new Vector3(CHARACTER.transform.position.x, CHARACTER.transform.position.y, CHARACTER.transform.position.z);

@@ -308,6 +308,7 @@ public class JobTests : GameTest
         Run("enter DIAMOND CHARACTER");
         Assert.Equal(5, Get<Script_Money>("SCRIPT_MONEY").MONEY_POINTS);
         Assert.Equal(5, PlayerPrefs.GetInt("MONEY_POINTS"));
+        Assert.Equal("5", TextOf("MONEY_TOTAL"));
         Assert.Equal("DIAMOND", Get<Animator>("DIAMOND/MODEL").trigger);
     }
 
@@ -325,7 +326,7 @@ public class JobTests : GameTest
         Assert.Equal("SHAKING", Get<Animator>("Main Camera").trigger);
         Assert.NotNull(GameObject.Find("FX"));
         Run("enter GRP_ITEM/ITEM CHARACTER");
-        Assert.Null(GameObject.Find("ITEM"));
+        Assert.Equal(5, Find("GRP_ITEM").transform.childCount);
         Assert.Equal("EXIT", Get<Animator>("GRP_ITEM").trigger);
         Assert.Equal(5, PlayerPrefs.GetInt("LEVEL_GAME"));
         string[] popups = Engine.Objects().Where(g => g.name == "CANVAS_POINTS").Select(g => g.transform.GetChild(0).GetComponent<Text>().text).ToArray();
@@ -339,9 +340,9 @@ public class JobTests : GameTest
     {
         StartAgain();
         Script_Invincible meter = Get<Script_Invincible>("INVINCIBLE");
-        for (int i = 0; i < 5; i++) Run("send INVINCIBLE AddPointToTheFillAmount");
+        for (int i = 0; i < 5; i++) Run("enter GRP_ITEM/ITEM CHARACTER");
         Assert.False(meter.ActivationInvisibleMode);
-        Run("send INVINCIBLE AddPointToTheFillAmount");
+        Run("enter GRP_ITEM/ITEM CHARACTER");
         Assert.True(meter.ActivationInvisibleMode);
         Assert.Equal("INVINCIBLE_ON", Get<Animator>("CHARACTER").trigger);
         Run("wait 1.5");

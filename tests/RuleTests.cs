@@ -134,6 +134,10 @@ public class RuleTests : GameTest
         Run("tap " + ball, "tap " + ball);
         Assert.Equal(1, Get<Script_Jar_Random>("GRP_BASE/0").POINTS_DURING_GAME);
         Assert.Equal("1/2", TextOf("NUMBER_BALLS"));
+        FindBalls();
+        Run("tap " + JarPath(1));
+        Run("click Canvas_UI/BUTTON_SHOW_BALLS", "tap " + JarPath(1));
+        Assert.Equal(0, Get<Script_Jar_Random>("GRP_BASE/0").POINTS_DURING_GAME);
     }
 
     [Fact]
