@@ -32,23 +32,25 @@ public static class Host
         if (w.Length == 0 || w[0].StartsWith("#")) return;
         Console.WriteLine("> " + line.Trim());
         int paths = new[] { "enter", "exit", "hit" }.Contains(w[0]) ? 2 : new[] { "show", "tap", "click", "send" }.Contains(w[0]) ? 1 : 0;
-        if (w.Skip(1).Take(paths).Any(p => Path(p) == null)) return;
+        GameObject[] go = new GameObject[Math.Min(paths, w.Length - 1)];
+        for (int i = 0; i < go.Length; i++)
+            if ((go[i] = Path(w[i + 1])) == null) return;
         switch (w[0])
         {
             case "wait":
                 int frames = (int)Math.Round(float.Parse(w[1], CultureInfo.InvariantCulture) * 30);
                 for (int i = 0; i < frames; i++) Engine.Frame();
                 return;
-            case "show": Show(w.Length > 1 ? Path(w[1]) : null); return;
-            case "tap": Engine.Send(Path(w[1]), "OnMouseDown"); break;
-            case "click": Click(w[1]); break;
-            case "send": Engine.Send(Path(w[1]), w[2]); break;
+            case "show": Show(go.FirstOrDefault()); return;
+            case "tap": Engine.Send(go[0], "OnMouseDown"); break;
+            case "click": Click(go[0], w[1]); break;
+            case "send": Engine.Send(go[0], w[2]); break;
             case "touch": Engine.Touch(); break;
             case "drag": Engine.Drag(float.Parse(w[1], CultureInfo.InvariantCulture)); break;
             case "key": Engine.Key(Enum.Parse<KeyCode>(w[1])); break;
-            case "enter": Engine.Send(Path(w[1]), "OnTriggerEnter", ColliderOf(Path(w[2]))); break;
-            case "exit": Engine.Send(Path(w[1]), "OnTriggerExit", ColliderOf(Path(w[2]))); break;
-            case "hit": Engine.Send(Path(w[1]), "OnCollisionEnter", new Collision { gameObject = Path(w[2]) }); break;
+            case "enter": Engine.Send(go[0], "OnTriggerEnter", ColliderOf(go[1])); break;
+            case "exit": Engine.Send(go[0], "OnTriggerExit", ColliderOf(go[1])); break;
+            case "hit": Engine.Send(go[0], "OnCollisionEnter", new Collision { gameObject = go[1] }); break;
             case "offline": Application.internetReachability = NetworkReachability.NotReachable; break;
             case "online": Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork; break;
             default: Console.WriteLine("unknown command: " + w[0]); return;
@@ -73,9 +75,9 @@ public static class Host
         return go;
     }
 
-    static void Click(string path)
+    static void Click(GameObject go, string path)
     {
-        Button button = Path(path)?.GetComponent<Button>();
+        Button button = go.GetComponent<Button>();
         if (button == null || !button.enabled || !button.gameObject.activeInHierarchy)
         {
             Console.WriteLine("not clickable: " + path);
