@@ -33,7 +33,11 @@ public class Script_Admob_Banner : MonoBehaviour {
 
 	public void RequestBanner()
 	{
+		#if UNITY_IOS
+		string adUnitId = ID_IOS;
+		#else
 		string adUnitId = ID_ANDROID;
+		#endif
 
 		// Create a 320x50 banner at the bottom of the screen.
 		bannerView = new BannerView (adUnitId, AdSize.Banner, AdPosition.Bottom);

@@ -67,9 +67,9 @@ public class Script_Generator : MonoBehaviour
     /// </summary>
     public void UPDATE_LEVEL_NUMBER()
     {
-        // Tier 7 or higher wraps back to 1 and is stored without a save, so the early-level ladder
-        // below is skipped on that call.
-        if (LEVEL_NUMBER >= 7)
+        // Past level 18, tier 7 or higher wraps back to 1 and is stored without a save (the caller
+        // saves), so the ladder below is skipped on that call.
+        if (LEVEL_NUMBER >= 7 && SCORE.GetComponent<Script_Points>().LEVEL_GAME > 18)
         {
             LEVEL_NUMBER = 1;
             SCORE.GetComponent<Script_Points>().LEVEL_GENERATOR = LEVEL_NUMBER;

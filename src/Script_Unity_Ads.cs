@@ -117,7 +117,7 @@ public class Script_Unity_Ads : MonoBehaviour
     // BUTTON ADS
     public void ShowRewardedAd_ADS()
     {
-    if (Advertisement.IsReady("rewardedVideo"))
+    if (Advertisement.IsReady(Interstitial_VIDEO))
         {
             var options = new ShowOptions { resultCallback = HandleShowResult_ADS };
             Advertisement.Show(Interstitial_VIDEO, options);

@@ -43,7 +43,7 @@ public class RuleTests : GameTest
     [InlineData(1, 15, 6)]
     [InlineData(1, 18, 7)]
     [InlineData(4, 19, 5)]
-    [InlineData(7, 5, 1)]
+    [InlineData(7, 19, 1)]
     public void Generator_tier_follows_the_level_climbs_past_18_and_wraps_past_7(int tier, int level, int next)
     {
         StartAgain(("LEVEL_GAME", level), ("LEVEL_GENERATOR", tier));
