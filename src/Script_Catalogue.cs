@@ -38,16 +38,16 @@ public class Script_Catalogue : MonoBehaviour
             {
                 if (LIBRARY.GetComponent<Script_Character_Library>().CHARACTER[i].GOT_IT == true)
                 {
-                    GameObject variable = Instantiate(CELLULE, transform.position, Quaternion.identity);
+                    GameObject THE_CELLULE = Instantiate(CELLULE, transform.position, Quaternion.identity);
                     // Cells go into the first child of CATALOGUE, the same container
                     // CLOSE_CATALOGUE empties.
-                    variable.transform.SetParent(PARENT.transform.GetChild(0), false);
-                    variable.transform.GetChild(0).GetComponent<Text>().text = "" + LIBRARY.GetComponent<Script_Character_Library>().CHARACTER[i].SCORE;
+                    THE_CELLULE.transform.SetParent(PARENT.transform.GetChild(0), false);
+                    THE_CELLULE.transform.GetChild(0).GetComponent<Text>().text = "" + LIBRARY.GetComponent<Script_Character_Library>().CHARACTER[i].SCORE;
                     GameObject instance;
 
                     Vector3 position = new Vector3(0f, 0f, 0f);
                     instance = Instantiate(LIBRARY.GetComponent<Script_Character_Library>().CHARACTER[i].UI_CHARACTER, position, Quaternion.identity);
-                    instance.transform.SetParent(variable.transform, false);
+                    instance.transform.SetParent(THE_CELLULE.transform, false);
                 }
             }
     }

@@ -67,11 +67,11 @@ public class Script_Item_Plus : MonoBehaviour
             CANVAS_POINTS.transform.GetChild(0).GetComponent<Text>().text = "+" + SCORE.GetComponent<Script_Points>().POINTS;
 
             //FX SPAWN
-            GameObject LEELEE = Instantiate(LIBRARY.GetComponent<Script_Library_Instances>().InstancesFX[0], transform.position, Quaternion.identity);
+            GameObject FX_DESTROY = Instantiate(LIBRARY.GetComponent<Script_Library_Instances>().InstancesFX[0], transform.position, Quaternion.identity);
 
             // Color takes components in 0..1, so 255 and 100 act as fully opaque white.
-            LEELEE.transform.GetChild(0).GetComponent<SpriteRenderer>().color = new Color(255, 255, 255, 100);
-            LEELEE.transform.GetChild(0).localScale = new Vector3(0.25f, 0.25f, 0.25f);
+            FX_DESTROY.transform.GetChild(0).GetComponent<SpriteRenderer>().color = new Color(255, 255, 255, 100);
+            FX_DESTROY.transform.GetChild(0).localScale = new Vector3(0.25f, 0.25f, 0.25f);
 
             //SAVING SAVING SAVING
             SAVING.GetComponent<Script_Saving>().Saving();
