@@ -8,10 +8,7 @@ public class Script_Admob : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		// The string is passed as given to MobileAds.Initialize.
-		string appId = ID;
-
-		MobileAds.Initialize (appId);
+		MobileAds.Initialize (ID);
 	}
 	
 	// Update is called once per frame

@@ -45,8 +45,7 @@ public class Script_Catalogue : MonoBehaviour
                     THE_CELLULE.transform.GetChild(0).GetComponent<Text>().text = "" + LIBRARY.GetComponent<Script_Character_Library>().CHARACTER[i].SCORE;
                     GameObject instance;
 
-                    Vector3 position = new Vector3(0f, 0f, 0f);
-                    instance = Instantiate(LIBRARY.GetComponent<Script_Character_Library>().CHARACTER[i].UI_CHARACTER, position, Quaternion.identity);
+                    instance = Instantiate(LIBRARY.GetComponent<Script_Character_Library>().CHARACTER[i].UI_CHARACTER, new Vector3(0f, 0f, 0f), Quaternion.identity);
                     instance.transform.SetParent(THE_CELLULE.transform, false);
                 }
             }

@@ -84,8 +84,7 @@ public class Script_Discovery : MonoBehaviour {
 				GameObject THE_CELLULE = Instantiate (CELLULE_DISCOVERY, transform.position, Quaternion.identity);
 				THE_CELLULE.transform.SetParent (Results.transform, false);
 
-				Vector3 Position = new Vector3 (0, 0, 0);
-				GameObject INFO_PLAYER = Instantiate (LIBRARY.GetComponent<Script_Character_Library> ().CHARACTER [ID].UI_CHARACTER, Position, Quaternion.identity);
+				GameObject INFO_PLAYER = Instantiate (LIBRARY.GetComponent<Script_Character_Library> ().CHARACTER [ID].UI_CHARACTER, new Vector3 (0, 0, 0), Quaternion.identity);
 				INFO_PLAYER.transform.SetParent (THE_CELLULE.transform, false);
 
 				THE_CELLULE.transform.GetChild (2).GetComponent<Text> ().text = "x" + INGAME.GetComponent<Script_Characters_In_Game> ().CHARACTERS [ID];
@@ -105,8 +104,7 @@ public class Script_Discovery : MonoBehaviour {
 				GameObject THE_CELLULE = Instantiate (CELLULE_RESULT, transform.position, Quaternion.identity);
 				THE_CELLULE.transform.SetParent (Results.transform, false);
 
-				Vector3 Position = new Vector3 (0, 0, 0);
-				GameObject INFO_PLAYER = Instantiate (LIBRARY.GetComponent<Script_Character_Library> ().CHARACTER [ID].UI_CHARACTER, Position, Quaternion.identity);
+				GameObject INFO_PLAYER = Instantiate (LIBRARY.GetComponent<Script_Character_Library> ().CHARACTER [ID].UI_CHARACTER, new Vector3 (0, 0, 0), Quaternion.identity);
 				INFO_PLAYER.transform.SetParent (THE_CELLULE.transform, false);
 
 				THE_CELLULE.transform.GetChild (1).GetComponent<Text> ().text = "x" + INGAME.GetComponent<Script_Characters_In_Game> ().CHARACTERS [ID];

@@ -9,7 +9,6 @@ public class Script_Rate : MonoBehaviour {
 	public string ANDROID_LINK;
 
 	public void OPEN_URL(){
-		string Link = ANDROID_LINK;
-		Application.OpenURL(Link);
+		Application.OpenURL(ANDROID_LINK);
 	}
 }

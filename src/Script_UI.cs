@@ -88,17 +88,15 @@ public class Script_UI : MonoBehaviour
 
     //AutoCash INSTANCIATE
     GameObject INSTANCE;
-    Vector3 RANDOM1 = new Vector3(0, 404, 0);
 
-    INSTANCE = Instantiate(LIBRARY.GetComponent<Script_Library_Instances>().START_GAME[0], RANDOM1, Quaternion.identity);
+    INSTANCE = Instantiate(LIBRARY.GetComponent<Script_Library_Instances>().START_GAME[0], new Vector3(0, 404, 0), Quaternion.identity);
     INSTANCE.transform.SetParent(GRP_FIRST.transform, false);
     INSTANCE.GetComponent<Animator>().SetTrigger("SAD");
 
     //FIRST_BOARD INSTANCIATE
     GameObject INSTANCE2;
-    Vector3 RANDOM2 = new Vector3(0, 0, 0);
 
-    INSTANCE2 = Instantiate(LIBRARY.GetComponent<Script_Library_Instances>().START_GAME[1], RANDOM2, Quaternion.identity);
+    INSTANCE2 = Instantiate(LIBRARY.GetComponent<Script_Library_Instances>().START_GAME[1], new Vector3(0, 0, 0), Quaternion.identity);
     INSTANCE2.transform.SetParent(GRP_FIRST.transform, false);
     
     LANGUE = GameObject.Find ("SCRIPT_LANGUAGE");
@@ -121,9 +119,8 @@ public class Script_UI : MonoBehaviour
    
     //FIRST_BOARD INSTANCIATE
     GameObject INSTANCE2;
-    Vector3 RANDOM2 = new Vector3(0, -180, 0);
 
-    INSTANCE2 = Instantiate(LIBRARY.GetComponent<Script_Library_Instances>().START_GAME[1], RANDOM2, Quaternion.identity);
+    INSTANCE2 = Instantiate(LIBRARY.GetComponent<Script_Library_Instances>().START_GAME[1], new Vector3(0, -180, 0), Quaternion.identity);
     INSTANCE2.transform.SetParent(GRP_FIRST.transform, false);
     
     LANGUE = GameObject.Find ("SCRIPT_LANGUAGE");
@@ -145,9 +142,8 @@ public class Script_UI : MonoBehaviour
    
     //FIRST_BOARD INSTANCIATE
     GameObject INSTANCE2;
-    Vector3 RANDOM2 = new Vector3(0, -544, 0);
 
-    INSTANCE2 = Instantiate(LIBRARY.GetComponent<Script_Library_Instances>().START_GAME[2], RANDOM2, Quaternion.identity);
+    INSTANCE2 = Instantiate(LIBRARY.GetComponent<Script_Library_Instances>().START_GAME[2], new Vector3(0, -544, 0), Quaternion.identity);
     INSTANCE2.transform.SetParent(GRP_FIRST.transform, false);
     
     GameObject LANGUE = GameObject.Find ("SCRIPT_LANGUAGE");
@@ -207,7 +203,7 @@ public class Script_UI : MonoBehaviour
         LIBRARY.GetComponent<Script_Library_Themes>().CHANGE_COLOR();
 
         //FIND GENERATOR
-        GameObject SCRIPT_GENERATOR     = GameObject.Find ("SCRIPT_GENERATOR");;
+        GameObject SCRIPT_GENERATOR     = GameObject.Find ("SCRIPT_GENERATOR");
         SCRIPT_GENERATOR.GetComponent<Script_Generator>().MYGENERATOR(); 
     }
 

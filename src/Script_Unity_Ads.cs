@@ -42,10 +42,6 @@ public class Script_Unity_Ads : MonoBehaviour
         {
             case ShowResult.Finished:
                 Debug.Log("The ad was successfully shown.");
-
-                GameObject UI     = GameObject.Find ("CANVAS_UI");
-
-
                 break;
             case ShowResult.Skipped:
                 Debug.Log("The ad was skipped before reaching the end.");

@@ -46,9 +46,6 @@ public class Script_tools : MonoBehaviour
 
     public void LEVEL_COMPLETED() 
     {
-     GameObject LIBRARY   = GameObject.Find ("SCRIPT_LIBRARY");
-     GameObject SCORE     = GameObject.Find ("SCRIPT_SCORE");
-
      StartCoroutine(LEVElCOMPLETED());
 
 	}
@@ -100,9 +97,8 @@ public class Script_tools : MonoBehaviour
 
             int rand            = UnityEngine.Random.Range (0,LIMIT);
             GameObject INSTANCE;
-            Vector3 RANDOM      = new Vector3(transform.position.x, -0.2f, transform.position.z);
 
-            INSTANCE = Instantiate(LIBRARY.GetComponent<Script_Character_Library>().CHARACTER[rand].GAME_CHARACTER, RANDOM, Quaternion.identity);
+            INSTANCE = Instantiate(LIBRARY.GetComponent<Script_Character_Library>().CHARACTER[rand].GAME_CHARACTER, new Vector3(transform.position.x, -0.2f, transform.position.z), Quaternion.identity);
             INSTANCE.transform.rotation    = Quaternion.Euler(0, 0, -100);
             INSTANCE.transform.parent      = this.transform.parent;
             INSTANCE.transform.localScale  = new Vector3(1.3f, 1.3f, 1.3f);
@@ -171,7 +167,7 @@ public class Script_tools : MonoBehaviour
                 }
 
                 // RATE FROM 5
-                GameObject SCRIPT_RATE       = GameObject.Find ("SCRIPT_RATE");;
+                GameObject SCRIPT_RATE       = GameObject.Find ("SCRIPT_RATE");
                 if(SCRIPT_SCORE.GetComponent<Script_Points>().LEVEL_GAME >= 5 && SCRIPT_RATE.GetComponent<Script_Rate>().ID == 0)
                 {
                     Debug.Log("SHOW RATE");

@@ -41,9 +41,8 @@ public class Sript_Jar_Identity : MonoBehaviour
                 Debug.Log("FOUND ADS");
             // INSTANTIATE NEW AUTO_CASH
                 GameObject INSTANCE;
-                Vector3 RANDOM1 = new Vector3(transform.position.x, -0.2f, transform.position.z);
 
-                INSTANCE = Instantiate(LIBRARY.GetComponent<Script_Character_Library>().ADS_CHARACTER, RANDOM1, Quaternion.identity);
+                INSTANCE = Instantiate(LIBRARY.GetComponent<Script_Character_Library>().ADS_CHARACTER, new Vector3(transform.position.x, -0.2f, transform.position.z), Quaternion.identity);
                 INSTANCE.transform.rotation    = Quaternion.Euler(0, 0, -100);
                 INSTANCE.transform.localScale  = new Vector3(0.8f, 0.8f, 0.8f);
                 INSTANCE.transform.parent      = this.transform.parent;
